@@ -1,0 +1,2 @@
+// The start: what Unity does when the game opens, loading its scene.
+Scene.Load();

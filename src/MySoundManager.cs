@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[RequireComponent (typeof(AudioSource))]
+public class MySoundManager : MonoBehaviour {
+	public AudioClip SoundClick;
+
+	public void PlaySoundClick() {
+		GetComponent<AudioSource>().PlayOneShot(SoundClick);
+	}
+}
