@@ -123,9 +123,20 @@ namespace UnityEngine {
 			RunLifecycle(this);
 		}
 
+		// As in Unity, inactive objects get no message.
 		public void SendMessage(string methodName, object value = null) {
+			if (!activeInHierarchy) {
+				return;
+			}
 			foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToArray()) {
 				behaviour.Call(methodName, value);
+			}
+		}
+
+		public void BroadcastMessage(string methodName, object value) {
+			SendMessage(methodName, value);
+			foreach (Transform child in transform.children.ToArray()) {
+				child.gameObject.BroadcastMessage(methodName, value);
 			}
 		}
 
@@ -176,12 +187,19 @@ namespace UnityEngine {
 		}
 	}
 
-	// Not Unity's API: what the engine does when it loads a scene. The given objects replace the scene's roots,
-	// then their scripts get Awake and OnEnable, then Start.
+	// Not Unity's API: what the engine itself does, for the host that plays it.
 	public static class UnityHost {
+		// Loads a scene: the given objects replace the scene's roots, then their scripts get Awake and OnEnable, then Start.
 		public static void LoadScene(params GameObject[] roots) {
 			GameObject.roots = roots.Select(go => go.transform).ToList();
 			GameObject.RunLifecycle(roots);
+		}
+
+		// The app is paused or resumed: the active objects' scripts get OnApplicationPause.
+		public static void ApplicationPause(bool pause) {
+			foreach (Transform root in GameObject.roots.ToArray()) {
+				root.gameObject.BroadcastMessage("OnApplicationPause", pause);
+			}
 		}
 	}
 
@@ -214,10 +232,8 @@ namespace UnityEngine {
 	}
 
 	public static class Time {
-		static Stopwatch clock = Stopwatch.StartNew();
-
 		public static float realtimeSinceStartup {
-			get { return (float)clock.Elapsed.TotalSeconds; }
+			get { return (float)(DateTime.Now - Process.GetCurrentProcess().StartTime).TotalSeconds; }
 		}
 	}
 

@@ -56,7 +56,7 @@ public class InAppAdTests : GameTest, IDisposable {
 	public void ShowingAgainOrResumingRebuildsTheListWithoutDuplicates() {
 		Serve("Capitals", "Flags");
 		Show(Scene.InAppAdScreen);
-		Scene.InAppAdScreen.SendMessage("OnApplicationPause", false);
+		UnityHost.ApplicationPause(false);
 		Assert.Equal(2, Buttons().Length);
 		screen.BackButton.SendMessage("OnClick");
 		Show(Scene.InAppAdScreen);
