@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine), which can't be had here: only the members that the game's scripts call.
-// It renders nothing; it keeps objects and components, calls Awake, OnEnable, Start and OnDisable by name as Unity does,
+// It renders nothing; it keeps objects and components, calls Awake, OnEnable, Start, OnDisable and OnApplicationPause by name as Unity does,
 // runs coroutines to their end, and WWW does real file reads and HTTP (through the standard http_proxy setting).
 using System;
 using System.Collections;
