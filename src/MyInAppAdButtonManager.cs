@@ -50,6 +50,7 @@ public class MyInAppAdButtonManager : MonoBehaviour {
 		yield return www;
 		
 		UITexture texture_icon = gameObject.GetComponentInChildren<UITexture>();
-		texture_icon.mainTexture = www.texture;
+		if (www.error == null)
+			texture_icon.mainTexture = www.texture;
 	}
 }

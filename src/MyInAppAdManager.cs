@@ -15,6 +15,7 @@ public class MyInAppAdManager : MonoBehaviour {
 	}
 
 	void OnEnable () {
+		StopAllCoroutines ();
 		DestroyInAppAdButtons ();
 
 		if (IsThereInternetConnection ()) {

@@ -14,6 +14,8 @@ public class InAppAdServer : IDisposable {
 	}
 
 	WebApplication server;
+	// Called before the list is answered: whoever plays the host may pause or resume the app meanwhile.
+	public Action Answering;
 
 	public InAppAdServer(int port, App[] apps, string iconFolder) {
 		WebApplicationBuilder builder = WebApplication.CreateSlimBuilder();
@@ -21,9 +23,12 @@ public class InAppAdServer : IDisposable {
 		server = builder.Build();
 		server.Urls.Add("http://127.0.0.1:" + port);
 		// The answer: name|description|icon|url of each app of the posted platform and language, one after another.
-		server.MapPost("/in_app_ad.php", (HttpRequest request) => string.Join("|", apps
-			.Where(app => app.Platform == request.Form["platform"] && app.Language == request.Form["language"])
-			.Select(app => string.Join("|", app.Name, app.Description, app.Icon, app.Url))));
+		server.MapPost("/in_app_ad.php", (HttpRequest request) => {
+			Answering?.Invoke();
+			return string.Join("|", apps
+				.Where(app => app.Platform == request.Form["platform"] && app.Language == request.Form["language"])
+				.Select(app => string.Join("|", app.Name, app.Description, app.Icon, app.Url)));
+		});
 		server.MapGet("/icons/{name}", (string name) => {
 			string path = Path.Combine(iconFolder, Path.GetFileName(name));
 			return File.Exists(path) ? Results.File(File.ReadAllBytes(path)) : Results.NotFound();

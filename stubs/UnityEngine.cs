@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine), which can't be had here: only the members that the game's scripts call.
 // It renders nothing; it keeps objects and components, calls Awake, OnEnable, Start, OnDisable and OnApplicationPause by name as Unity does,
-// runs coroutines to their end, and WWW does real file reads and HTTP (through the standard http_proxy setting).
+// runs coroutines to their end (unless StopAllCoroutines is called meanwhile), and WWW does real file reads and HTTP (through the standard http_proxy setting).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -27,10 +27,17 @@ namespace UnityEngine {
 	public class MonoBehaviour : Component {
 		public bool enabled = true;
 		internal bool awoken, onEnabled, started;
+		int coroutinesStopped;
 
+		// Runs to the end, unless StopAllCoroutines is called while it waits.
 		public void StartCoroutine(IEnumerator routine) {
-			while (routine.MoveNext()) {
+			int stopped = coroutinesStopped;
+			while (stopped == coroutinesStopped && routine.MoveNext()) {
 			}
+		}
+
+		public void StopAllCoroutines() {
+			coroutinesStopped++;
 		}
 
 		internal void Call(string methodName, object value = null) {

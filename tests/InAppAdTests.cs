@@ -41,6 +41,7 @@ public class InAppAdTests : GameTest, IDisposable {
 		Assert.Equal(new[] {"1", "Capitals", "Capitals\nquiz"}, buttons[0].gameObject.GetComponentsInChildren<UILabel>().Select(label => label.text));
 		Assert.Equal("2", buttons[1].appOrder);
 		Assert.Equal(new byte[] {1, 2, 3}, ((Texture2D)buttons[0].gameObject.GetComponentInChildren<UITexture>().mainTexture).bytes);
+		Assert.Null(buttons[1].gameObject.GetComponentInChildren<UITexture>().mainTexture);
 		Assert.Equal(0, Scene.InAppAdScreen.GetComponentInChildren<UIScrollBar>().value);
 		Assert.False(screen.lbl_loading.activeSelf);
 		Assert.False(screen.lbl_verifyInternet.activeSelf);
@@ -60,6 +61,14 @@ public class InAppAdTests : GameTest, IDisposable {
 		Assert.Equal(2, Buttons().Length);
 		screen.BackButton.SendMessage("OnClick");
 		Show(Scene.InAppAdScreen);
+		Assert.Equal(new[] {"7000", "7001"}, Buttons().Select(button => button.gameObject.name));
+
+		// The app resumes while the list is still asked for: the list is asked for again, and built once.
+		server.Answering = () => {
+			server.Answering = null;
+			UnityHost.ApplicationPause(false);
+		};
+		UnityHost.ApplicationPause(false);
 		Assert.Equal(new[] {"7000", "7001"}, Buttons().Select(button => button.gameObject.name));
 	}
 
