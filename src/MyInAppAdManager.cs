@@ -75,7 +75,7 @@ public class MyInAppAdManager : MonoBehaviour {
 
 		for (int i=0; i < GameCount; i++) {
 			GameObject newAppButton = NGUITools.AddChild(grid, LblAdOrder_Prefab);
-			newAppButton.name = (MyGameConstants.PREFIX_IP_APP_AD_ID + i).ToString();
+			newAppButton.name = (MyGameConstants.PREFIX_IN_APP_AD_ID + i).ToString();
 				
 			MyInAppAdButtonManager buttonManager = newAppButton.GetComponent<MyInAppAdButtonManager>();
 			buttonManager.appOrder = (i+1).ToString();
@@ -85,7 +85,7 @@ public class MyInAppAdManager : MonoBehaviour {
 			buttonManager.appURL = adStructure[i*4+3];
 
 			UIEventListener.Get(newAppButton).onClick = AdButtonOnClick;
-		};
+		}
 		grid.GetComponent<UIGrid>().Reposition();
 
 		GameObject In_App_AD_Scrollview = GameObject.Find("/UI Root/Camera/InAppAdScreen/Scrollview");
