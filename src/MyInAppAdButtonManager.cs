@@ -45,8 +45,7 @@ public class MyInAppAdButtonManager : MonoBehaviour {
 
 	IEnumerator ChangeIcon() {
 		string iconURL = "http://dratavan.com/icons/" + _icon;
-		WWW www;
-		www = new  WWW(iconURL);
+		WWW www = new WWW(iconURL);
 		yield return www;
 		
 		UITexture texture_icon = gameObject.GetComponentInChildren<UITexture>();
