@@ -29,9 +29,9 @@ public class MyInmobiManager : MonoBehaviour {
 	}
 	
 	public void InitializeInmobi() {
-		Dictionary<string, string> inidal = new Dictionary<string, string>();
-		inidal.Add("age", "17");
-		InMobiAndroid.init(MyGameConstants.INMOBI_ID, inidal);		
+		Dictionary<string, string> parameters = new Dictionary<string, string>();
+		parameters.Add("age", "17");
+		InMobiAndroid.init(MyGameConstants.INMOBI_ID, parameters);		
 	}
 
 	public void ShowBanner(MyBannerSizeEnum selectedBannerSize) {
