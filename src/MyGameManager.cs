@@ -32,7 +32,7 @@ public class MyGameManager : MonoBehaviour {
 		Debug.Log("MyGameManager. End SetLanguage. Time:" + Time.realtimeSinceStartup);
 
 
-		// SHOT STARTING SCREEN
+		// SHOW STARTING SCREEN
 		Debug.Log("MyGameManager. Start StartInterface. Time:" + Time.realtimeSinceStartup);
 		GameObject.Find("GameManager").GetComponent<MyScreensLoader>().StartInterface();
 		Debug.Log("MyGameManager. End StartInterface. Time:" + Time.realtimeSinceStartup);
